@@ -1,0 +1,39 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ConstrainedExecution;
+using System.Runtime.Versioning;
+using Microsoft.VisualC;
+
+namespace Xceed.Compression.PPMd
+{
+	public partial class PPMdEncoder : IDisposable
+	{
+		private unsafe PPMdStreamEncoder* m_streamEncoder;
+
+		public unsafe PPMdEncoder()
+		{
+			PPMdStreamEncoder* memory = (PPMdStreamEncoder*)NativeMethods.@new(40u);
+			bool constructed = false;
+			PPMdStreamEncoder* encoder;
+			try
+			{
+				encoder = (memory != null) ? NativeMethods.ConstructStreamEncoder(memory) : null;
+				constructed = true;
+			}
+			finally
+			{
+				if (!constructed)
+				{
+					NativeMethods.delete(memory);
+				}
+			}
+			m_streamEncoder = encoder;
+		}
+
+		public void Dispose()
+		{
+			Dispose(disposing: true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}
