@@ -40,5 +40,11 @@ namespace Xceed.Compression.PPMd
 			Dispose(disposing: true);
 			GC.SuppressFinalize(this);
 		}
+
+		protected virtual unsafe void Dispose(bool disposing)
+		{
+			NativeMethods.delete(m_streamDecoder);
+			m_streamDecoder = null;
+		}
 	}
 }

@@ -35,5 +35,11 @@ namespace Xceed.Compression.PPMd
 			Dispose(disposing: true);
 			GC.SuppressFinalize(this);
 		}
+
+		protected virtual unsafe void Dispose(bool disposing)
+		{
+			NativeMethods.delete(m_streamEncoder);
+			m_streamEncoder = null;
+		}
 	}
 }
