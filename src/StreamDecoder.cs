@@ -14,10 +14,9 @@ namespace Xceed.Compression.PPMd
 		{
 			PPMdStreamDecoder* memory = (PPMdStreamDecoder*)NativeMethods.@new(40u);
 			bool constructed = false;
-			PPMdStreamDecoder* decoder;
 			try
 			{
-				decoder = (memory != null) ? NativeMethods.ConstructStreamDecoder(memory) : null;
+				m_streamDecoder = (memory != null) ? NativeMethods.ConstructStreamDecoder(memory) : null;
 				constructed = true;
 			}
 			finally
@@ -27,7 +26,6 @@ namespace Xceed.Compression.PPMd
 					NativeMethods.delete(memory);
 				}
 			}
-			m_streamDecoder = decoder;
 		}
 
 		public unsafe void InitializeDecoder(XceedStream* pInputStream)

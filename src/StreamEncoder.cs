@@ -14,10 +14,9 @@ namespace Xceed.Compression.PPMd
 		{
 			PPMdStreamEncoder* memory = (PPMdStreamEncoder*)NativeMethods.@new(40u);
 			bool constructed = false;
-			PPMdStreamEncoder* encoder;
 			try
 			{
-				encoder = (memory != null) ? NativeMethods.ConstructStreamEncoder(memory) : null;
+				m_streamEncoder = (memory != null) ? NativeMethods.ConstructStreamEncoder(memory) : null;
 				constructed = true;
 			}
 			finally
@@ -27,7 +26,6 @@ namespace Xceed.Compression.PPMd
 					NativeMethods.delete(memory);
 				}
 			}
-			m_streamEncoder = encoder;
 		}
 
 		public void Dispose()
